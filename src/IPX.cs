@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class IPX : MonoBehaviour {
+
+	// intialize
+	void Awake () {
+		gameObject.SetActive (false);
+	}
+}
