@@ -34,6 +34,7 @@ public class DataManager : MonoBehaviour {
 			// must both be set before this call.
 			StaticData.AddStaticData ();
 			Save ();
+			PlayerPrefs.SetInt ("tutorial", 1);
 		}
 	}
 
