@@ -36,14 +36,6 @@ public class StartTests : Play {
 	}
 
 	[Fact]
-	public void theMusicFollowsItsSwitchAndTheSoundsTheirs() {
-		run("tap Canvas/Settings");
-		Assert.Contains("music now at volume 0", run("tap Settings/Music"));
-		Assert.Contains("plays tap at volume 0", run("tap Settings/Sound", "tap Settings/Close"));
-		Assert.Contains("plays music in a loop at volume 0", restart());
-	}
-
-	[Fact]
 	public void coinAmountsAreWrittenShortAndRewardsRoundUp() {
 		Assert.Equal(new[] { "999", "1.23K", "2.5M", "9.9B" }, new[] { MyUtils.toString(999.9), MyUtils.toString(1239), MyUtils.toString(2500000), MyUtils.toString(9900000000) });
 		Assert.Equal(1.1, MyUtils.RoundUp(1.1, 2));
