@@ -56,7 +56,7 @@ public class MachineUnit {
 
 	public double nextPrice(){
 		// Goes through float, so very large prices lose precision; 70 becomes floor(81.69) = 81.
-		return Mathf.FloorToInt ((float)(price + (price*multiplier)));
+		return Math.Floor ((float)(price + (price*multiplier)));
 	}
 
 	public void postSell(){
@@ -65,7 +65,7 @@ public class MachineUnit {
 
 	public double previousPrice(){
 		// 81 drops to floor(67.47) = 67, not 70, so a buy followed by a sell lowers the price.
-		double prev = Mathf.FloorToInt ((float)(price - (price*multiplier)));
+		double prev = Math.Floor ((float)(price - (price*multiplier)));
 
 		// Keeps the price at least 1 so a unit never becomes free.
 		if (prev <= 0) {

@@ -26,6 +26,7 @@ public class Rain : MonoBehaviour {
 
     private void Update() {
         if (DataManager.instance.data.uiData.pause) {
+            nextTime = Time.time;
             return;
         }
         if (DataManager.instance.data.coinsPerSecond > 0) {

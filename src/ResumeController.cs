@@ -17,7 +17,7 @@ public class ResumeController : MvcBehaviour {
 		StubManager.instance.ads.showInterstitial ();
 
 		//
-		double extraSeconds = DataManager.instance.data.totalCoins / DataManager.instance.data.coinsPerSecond;
+		double extraSeconds = DataManager.instance.data.coinsPerSecond > 0 ? DataManager.instance.data.totalCoins / DataManager.instance.data.coinsPerSecond : 0;
 
 		double coins = 0;
 

@@ -36,6 +36,13 @@ public class UnitTests : Play {
 		Assert.Equal((67.0, 0.0, 67.0, 3.0), (data.totalCoins, data.coinsPerSecond, data.armyUnits[0].price, data.netWorth));
 		Assert.Contains("CustomMessage/Panel/Text: You don't own it", run("tap Canvas/Army/0/Sell", "screen"));
 		Assert.Equal(67, data.totalCoins);
+		// Prices past the 32-bit integer range keep rising and falling.
+		data.armyUnits[0].price = 3e9;
+		data.totalCoins = 4e9;
+		run("tap Canvas/Army/0/Buy");
+		Assert.Equal(3500999936, data.armyUnits[0].price);
+		run("tap Canvas/Army/0/Sell");
+		Assert.Equal(2916333056, data.armyUnits[0].price);
 	}
 
 	[Fact]
