@@ -142,7 +142,7 @@ public class MachineController : MvcBehaviour {
 			DataManager.instance.data.totalCoins += DataManager.instance.data.armyUnits [index].previousPrice();
 
 			//
-			DataManager.instance.data.ownedArmyUnits--;;
+			DataManager.instance.data.ownedArmyUnits--;
 			DataManager.instance.data.armyUnits [index].own--;
 			// postSell lowers the price before net worth is reduced, so the lowered price is taken
 			// out of net worth.
@@ -178,7 +178,7 @@ public class MachineController : MvcBehaviour {
 			DataManager.instance.data.totalCoins += DataManager.instance.data.airforceUnits [index].previousPrice();
 
 			//
-			DataManager.instance.data.ownedAirforceUnits--;;
+			DataManager.instance.data.ownedAirforceUnits--;
 			DataManager.instance.data.airforceUnits [index].own--;
 			DataManager.instance.data.airforceUnits [index].postSell ();
 			DataManager.instance.data.netWorth -= DataManager.instance.data.airforceUnits [index].price;
@@ -212,7 +212,7 @@ public class MachineController : MvcBehaviour {
 			DataManager.instance.data.totalCoins += DataManager.instance.data.navyUnits [index].previousPrice();
 
 			//
-			DataManager.instance.data.ownedNavyUnits--;;
+			DataManager.instance.data.ownedNavyUnits--;
 			DataManager.instance.data.navyUnits [index].own--;
 			DataManager.instance.data.navyUnits [index].postSell ();
 			DataManager.instance.data.netWorth -= DataManager.instance.data.navyUnits [index].price;
