@@ -53,15 +53,15 @@ public class Rain : MonoBehaviour {
 
     private void rain() {
         GameObject temp = Instantiate(coinPrefab, Vector3.zero, Quaternion.identity);
-        temp.gameObject.GetComponent<Rigidbody2D>().AddTorque(Time.deltaTime * Random.Range(-5f, 5f));
-        temp.gameObject.GetComponent<Rigidbody2D>().gravityScale = 0.1f;
-        temp.gameObject.transform.SetParent(spawnerPanel.transform);
+        temp.GetComponent<Rigidbody2D>().AddTorque(Time.deltaTime * Random.Range(-5f, 5f));
+        temp.GetComponent<Rigidbody2D>().gravityScale = 0.1f;
+        temp.transform.SetParent(spawnerPanel.transform);
         // Randomly mirrors the coin horizontally: Random.Range(0, 2) gives 0 or 1, so the x scale
         // is -1 or 1.
-        temp.gameObject.GetComponent<RectTransform>().localScale = new Vector3(Random.Range(0, 2) * 2 - 1, 1, 1);
-        temp.gameObject.transform.position = new Vector3(Random.Range(-3, 3), 9);
+        temp.GetComponent<RectTransform>().localScale = new Vector3(Random.Range(0, 2) * 2 - 1, 1, 1);
+        temp.transform.position = new Vector3(Random.Range(-3, 3), 9);
         // Alpha runs from 0.20 to 0.99 because the integer Random.Range excludes 100.
-        temp.gameObject.GetComponent<Image>().color = new Color(1, 1, 1, Random.Range(20, 100) / 100f);
+        temp.GetComponent<Image>().color = new Color(1, 1, 1, Random.Range(20, 100) / 100f);
     }
 
     #endregion

@@ -52,16 +52,16 @@ public class SceneView : MvcBehaviour {
         resetSlider();
         resetX2Slider();
         totalCoinsText.text = DataManager.instance.data.totalCoins.ToString();
-        clickerButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        clickerButton.onClick.AddListener(delegate {
             clicked();
         });
-        pauseButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        pauseButton.onClick.AddListener(delegate {
             pause();
         });
-        settingsButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        settingsButton.onClick.AddListener(delegate {
             Settings.instance.show();
         });
-        x2RewardedVideoButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        x2RewardedVideoButton.onClick.AddListener(delegate {
             StubManager.instance.ads.showRewardedVideo();
         });
         armyTabButton.onClick.AddListener(delegate {
@@ -90,9 +90,9 @@ public class SceneView : MvcBehaviour {
         // Assumes exactly three unit panels, in the same order as the tab indexes.
         for (int i = 0; i < 3; i++) {
             if (i == index) {
-                unitPanels[i].gameObject.SetActive(true);
+                unitPanels[i].SetActive(true);
             } else {
-                unitPanels[i].gameObject.SetActive(false);
+                unitPanels[i].SetActive(false);
             }
         }
     }
@@ -166,11 +166,11 @@ public class SceneView : MvcBehaviour {
     private void pause() {
         DataManager.instance.data.uiData.pause = !DataManager.instance.data.uiData.pause;
         if (DataManager.instance.data.uiData.pause) {
-            (pauseButton.gameObject.transform.Find("Image").gameObject.GetComponent<Image>()).sprite = FMSpriteManager.instance.getSprite(SheetType.GENERIC, "play");
+            pauseButton.transform.Find("Image").gameObject.GetComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.GENERIC, "play");
             // Stopping time also halts the booster coroutine and the falling coins' physics.
             Time.timeScale = 0;
         } else {
-            (pauseButton.gameObject.transform.Find("Image").gameObject.GetComponent<Image>()).sprite = FMSpriteManager.instance.getSprite(SheetType.GENERIC, "pause");
+            pauseButton.transform.Find("Image").gameObject.GetComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.GENERIC, "pause");
             Time.timeScale = 1;
         }
     }

@@ -46,29 +46,29 @@ public class Settings : MvcBehaviour {
     private void Start() {
         updateSound();
         updateMusic();
-        soundButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        soundButton.onClick.AddListener(delegate {
             toggleSound();
         });
-        musicButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        musicButton.onClick.AddListener(delegate {
             toggleMusic();
         });
-        rateButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        rateButton.onClick.AddListener(delegate {
             StubManager.instance.manualRate();
         });
-        shareButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        shareButton.onClick.AddListener(delegate {
             StubManager.instance.share();
         });
-        removeAdsButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        removeAdsButton.onClick.AddListener(delegate {
             IapManager.instance.removeAds();
         });
-        restoreButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        restoreButton.onClick.AddListener(delegate {
             IapManager.instance._restore();
         });
-        resetButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        resetButton.onClick.AddListener(delegate {
             reset();
         });
         restoreIOSOnly();
-        closeButton.gameObject.GetComponent<Button>().onClick.AddListener(delegate {
+        closeButton.onClick.AddListener(delegate {
             close();
         });
         refresh();

@@ -36,13 +36,13 @@ public class Shed : MvcBehaviour {
         // positive range tilts the kick to the right.
         float kickX = Time.deltaTime * Random.Range(-1000f, 1300f);
         float kickY = Time.deltaTime * Random.Range(500f, 1500f);
-        temp.gameObject.GetComponent<Rigidbody2D>().AddForce(new Vector2(kickX, kickY));
-        temp.gameObject.transform.SetParent(bigCoinPanel.transform);
+        temp.GetComponent<Rigidbody2D>().AddForce(new Vector2(kickX, kickY));
+        temp.transform.SetParent(bigCoinPanel.transform);
         // Random horizontal mirror, as in Rain.
-        temp.gameObject.GetComponent<RectTransform>().localScale = new Vector3(Random.Range(0, 2) * 2 - 1, 1, 1);
+        temp.GetComponent<RectTransform>().localScale = new Vector3(Random.Range(0, 2) * 2 - 1, 1, 1);
         // The spawned coin is placed on the shed's coin so it seems to fly out of it.
-        temp.gameObject.transform.position = originalBigCoin.transform.position;
-        temp.gameObject.GetComponent<Image>().color = new Color(1, 1, 1, Random.Range(20, 100) / 100f);
+        temp.transform.position = originalBigCoin.transform.position;
+        temp.GetComponent<Image>().color = new Color(1, 1, 1, Random.Range(20, 100) / 100f);
     }
 
     #endregion

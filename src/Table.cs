@@ -47,20 +47,20 @@ public class Table : MvcBehaviour
         // Needs a row panel for every team.
         for (int i = 0; i < DataManager.instance.data.teams.Count; i++) {
             DataManager.instance.data.teams[i].rank = i + 1;
-            (rowPanels[i].gameObject.transform.Find("Rank").gameObject.transform.Find("Text").gameObject.GetComponent<Text>()).text = DataManager.instance.data.teams[i].rank.ToString();
+            rowPanels[i].transform.Find("Rank").Find("Text").gameObject.GetComponent<Text>().text = DataManager.instance.data.teams[i].rank.ToString();
             if (i == DataManager.instance.data.userIndex) {
-                (rowPanels[i].gameObject.transform.Find("Flag").gameObject.transform.Find("Image").gameObject.GetComponent<Image>()).sprite = FMSpriteManager.instance.getSprite(SheetType.USER_FLAGS, DataManager.instance.data.teams[i].emblem);
+                rowPanels[i].transform.Find("Flag").Find("Image").gameObject.GetComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.USER_FLAGS, DataManager.instance.data.teams[i].emblem);
             } else {
-                (rowPanels[i].gameObject.transform.Find("Flag").gameObject.transform.Find("Image").gameObject.GetComponent<Image>()).sprite = FMSpriteManager.instance.getSprite(SheetType.ENEMY_FLAGS, DataManager.instance.data.teams[i].emblem);
+                rowPanels[i].transform.Find("Flag").Find("Image").gameObject.GetComponent<Image>().sprite = FMSpriteManager.instance.getSprite(SheetType.ENEMY_FLAGS, DataManager.instance.data.teams[i].emblem);
             }
-            (rowPanels[i].gameObject.transform.Find("Squad").gameObject.transform.Find("Text").gameObject.GetComponent<Text>()).text = (DataManager.instance.data.teams[i].armySquad).ToString();
-            (rowPanels[i].gameObject.transform.Find("Tank").gameObject.transform.Find("Text").gameObject.GetComponent<Text>()).text = (DataManager.instance.data.teams[i].armyTank).ToString();
-            (rowPanels[i].gameObject.transform.Find("SAM").gameObject.transform.Find("Text").gameObject.GetComponent<Text>()).text = (DataManager.instance.data.teams[i].armyMissile).ToString();
-            (rowPanels[i].gameObject.transform.Find("Jet").gameObject.transform.Find("Text").gameObject.GetComponent<Text>()).text = (DataManager.instance.data.teams[i].airforceJet).ToString();
-            (rowPanels[i].gameObject.transform.Find("Helicopter").gameObject.transform.Find("Text").gameObject.GetComponent<Text>()).text = (DataManager.instance.data.teams[i].airforceCopter).ToString();
-            (rowPanels[i].gameObject.transform.Find("Submarine").gameObject.transform.Find("Text").gameObject.GetComponent<Text>()).text = (DataManager.instance.data.teams[i].navySubmarine).ToString();
-            (rowPanels[i].gameObject.transform.Find("Carrier").gameObject.transform.Find("Text").gameObject.GetComponent<Text>()).text = (DataManager.instance.data.teams[i].navyCarrier).ToString();
-            (rowPanels[i].gameObject.transform.Find("Points").gameObject.transform.Find("Text").gameObject.GetComponent<Text>()).text = (DataManager.instance.data.teams[i].points).ToString();
+            rowPanels[i].transform.Find("Squad").Find("Text").gameObject.GetComponent<Text>().text = DataManager.instance.data.teams[i].armySquad.ToString();
+            rowPanels[i].transform.Find("Tank").Find("Text").gameObject.GetComponent<Text>().text = DataManager.instance.data.teams[i].armyTank.ToString();
+            rowPanels[i].transform.Find("SAM").Find("Text").gameObject.GetComponent<Text>().text = DataManager.instance.data.teams[i].armyMissile.ToString();
+            rowPanels[i].transform.Find("Jet").Find("Text").gameObject.GetComponent<Text>().text = DataManager.instance.data.teams[i].airforceJet.ToString();
+            rowPanels[i].transform.Find("Helicopter").Find("Text").gameObject.GetComponent<Text>().text = DataManager.instance.data.teams[i].airforceCopter.ToString();
+            rowPanels[i].transform.Find("Submarine").Find("Text").gameObject.GetComponent<Text>().text = DataManager.instance.data.teams[i].navySubmarine.ToString();
+            rowPanels[i].transform.Find("Carrier").Find("Text").gameObject.GetComponent<Text>().text = DataManager.instance.data.teams[i].navyCarrier.ToString();
+            rowPanels[i].transform.Find("Points").Find("Text").gameObject.GetComponent<Text>().text = DataManager.instance.data.teams[i].points.ToString();
         }
     }
 

@@ -45,7 +45,6 @@ namespace UnityEngine {
 		public Transform transform { get; }
 		public bool activeSelf { get; private set; } = true;
 		public bool activeInHierarchy => !destroyed && activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public GameObject gameObject => this;
 
 		public GameObject(string name) {
 			this.name = name;
