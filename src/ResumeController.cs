@@ -19,10 +19,8 @@ public class ResumeController : MvcBehaviour {
 		//
 		double extraSeconds = DataManager.instance.data.coinsPerSecond > 0 ? DataManager.instance.data.totalCoins / DataManager.instance.data.coinsPerSecond : 0;
 
-		double coins = 0;
-
 		// coins time factor
-		coins = extraSeconds / Random.Range (1, 2 + DataManager.instance.data.currentLevel);
+		double coins = extraSeconds / Random.Range (1, 2 + DataManager.instance.data.currentLevel);
 
 		// no more unbounded
 		if (coins < 100) {
