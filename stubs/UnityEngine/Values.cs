@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine's value types and maths: vectors, rotation, colour, Mathf and
-// Random, with only the members that src/ and host/ call.
+// Stand-in for the Unity engine's value types and maths: vectors, rotation, colour and Random,
+// with only the members that src/ and host/ call.
 namespace UnityEngine {
 	public struct Vector2 {
 		public float x, y;
@@ -35,10 +35,6 @@ namespace UnityEngine {
 			this.b = b;
 			this.a = a;
 		}
-	}
-
-	public static class Mathf {
-		public static int FloorToInt(float f) => (int)System.Math.Floor(f);
 	}
 
 	public static class Random {
